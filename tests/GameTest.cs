@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts with a fresh engine, no saved preferences and a connected device; what the
-/// game prints is kept for it.
+/// Each test starts with a fresh engine, no saved preferences, an unpaid store and a connected
+/// device; what the game prints is kept for it.
 /// </summary>
 public abstract class GameTest
 {
@@ -18,6 +18,7 @@ public abstract class GameTest
 	{
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
+		Billing.BillingService.paid = false;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Console.SetOut(printed);
 	}
