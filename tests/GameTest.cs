@@ -32,6 +32,14 @@ public abstract class GameTest
 		Engine.LoadLevel("test");
 	}
 
+	/// <summary>Starts the game as the host does and waits for the main menu.</summary>
+	protected static void Launch()
+	{
+		Scenes.Register();
+		Engine.LoadLevel("acc_logoScene");
+		Engine.Run(3.5f);
+	}
+
 	protected static void RunUntil(Func<bool> condition, float seconds)
 	{
 		for (int frames = 0; !condition(); frames++)
