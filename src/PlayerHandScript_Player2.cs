@@ -127,6 +127,8 @@ public class PlayerHandScript_Player2 : MonoBehaviour
 	public void GameOver()
     {
 		gameOver = true;
+		// The answer already scheduled would still score after the round's end.
+		CancelInvoke("AI");
 	}
 
 	public void CheckAnswer()
