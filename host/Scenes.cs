@@ -67,14 +67,14 @@ public static class Scenes
 		GameObject shade = Make("BackgroundShade", null, 9);
 		Picture(shade, "shade");
 		shade.AddComponent<BackgroundColorchangingScript>();
-		CloudSpannerScript clouds = Make("CloudSpanner", null, 5).AddComponent<CloudSpannerScript>();
+		CloudSpannerScript clouds = Make("CloudSpanner").AddComponent<CloudSpannerScript>();
 		clouds.transform.position = new Vector3(6, 0, 5);
 		clouds.clouds = new[] { Prefab<CloudScript>("cloud") };
 		clouds.minY = -3;
 		clouds.maxY = 4.5f;
-		Grass<BackGrassScript>("BackGrassSpanner", -2);
-		Grass<FrontGrassScript>("FrontGrassSpanner", -3);
-		BirdsMoveScript bird = Picture(Make("Bird", null, 4), "bird").gameObject.AddComponent<BirdsMoveScript>();
+		Grass<BackGrassScript>("BackGrassSpanner", "backGrass", -2);
+		Grass<FrontGrassScript>("FrontGrassSpanner", "frontGrass", -3);
+		BirdsMoveScript bird = Picture(Make("Bird"), "bird").gameObject.AddComponent<BirdsMoveScript>();
 		bird.transform.position = new Vector3(8, 2, 4);
 		bird.minSize = bird.minSpeed = 1;
 		bird.maxSize = bird.maxSpeed = 2;
@@ -273,12 +273,12 @@ public static class Scenes
 		return prefab;
 	}
 
-	static void Grass<T>(string spanner, float y) where T : MonoBehaviour, new()
+	static void Grass<T>(string spanner, string sprite, float y) where T : MonoBehaviour, new()
 	{
 		GrassSpannerScript grass = Make(spanner).AddComponent<GrassSpannerScript>();
 		grass.transform.position = new Vector3(-11, y);
 		grass.spawnPosition = new Vector3(0, y, 3);
-		grass.grass = Prefab<T>(typeof(T) == typeof(BackGrassScript) ? "backGrass" : "frontGrass");
+		grass.grass = Prefab<T>(sprite);
 	}
 
 	static GameObject Resource(string name)
