@@ -139,7 +139,7 @@ namespace UnityEngine
 		/// <summary>Taps the active object of this name that has an enabled collider, and runs that frame.</summary>
 		public static bool Tap(string name)
 		{
-			GameObject target = objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && o.collider2D != null && o.collider2D.enabled);
+			GameObject target = objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy && HasEnabledCollider(o));
 			if (target == null)
 				return false;
 			Input.mousePosition = target.transform.position;
@@ -159,7 +159,7 @@ namespace UnityEngine
 		/// OnTriggerEnter2D gets the other's collider, OnCollisionEnter2D and OnCollisionExit2D a Collision2D.</summary>
 		public static void Contact(GameObject target, GameObject other, string message)
 		{
-			if (target.collider2D == null || !target.collider2D.enabled || other.collider2D == null || !other.collider2D.enabled)
+			if (!HasEnabledCollider(target) || !HasEnabledCollider(other))
 				return;
 			object value = message.StartsWith("OnTrigger") ? (object)other.collider2D : new Collision2D { gameObject = other };
 			foreach (MonoBehaviour behaviour in target.components.OfType<MonoBehaviour>().ToList())
@@ -180,13 +180,15 @@ namespace UnityEngine
 				SpriteRenderer sprite = o.GetComponent<SpriteRenderer>();
 				if (sprite != null && sprite.enabled && sprite.sprite != null)
 					sprites.Add(sprite.sprite.name);
-				if (o.collider2D != null && o.collider2D.enabled)
+				if (HasEnabledCollider(o))
 					taps.Add(o.name);
 			}
 			lines.Add("sprites: " + string.Join(", ", sprites.GroupBy(s => s).Select(g => g.Count() > 1 ? g.Key + " x" + g.Count() : g.Key)));
 			lines.Add("tap: " + string.Join(", ", taps));
 			return lines;
 		}
+
+		internal static bool HasEnabledCollider(GameObject o) { return o.collider2D != null && o.collider2D.enabled; }
 
 		internal static void Register(GameObject o)
 		{

@@ -70,7 +70,7 @@ namespace UnityEngine
 		public static RaycastHit2D GetRayIntersection(Ray ray, float distance)
 		{
 			RaycastHit2D hit = new RaycastHit2D();
-			foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && o.collider2D != null && o.collider2D.enabled))
+			foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy && Engine.HasEnabledCollider(o)))
 			{
 				Vector3 p = o.transform.position;
 				Vector2 size = o.collider2D.size;
