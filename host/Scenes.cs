@@ -79,6 +79,8 @@ public static class Scenes
 		bird.minSize = bird.minSpeed = 1;
 		bird.maxSize = bird.maxSpeed = 2;
 		bird.startPosition = 8;
+		bird.minYpos = -3;
+		bird.maxYpos = 4.5f;
 		bird.endPosition = -8;
 		GameObject eyes = Picture(Make("Eyes", null, 4), "eyes").gameObject;
 		eyes.AddComponent<Animation>();

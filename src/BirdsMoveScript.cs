@@ -39,7 +39,7 @@ transform.position = position;
 if(transform.position.x < endPosition){
 	
 		position = transform.position;
-		position.y = Random.Range(-3.0f,4.5f);
+		position.y = Random.Range(minYpos,maxYpos);
 		transform.position = position;
 
 			position = transform.position;
