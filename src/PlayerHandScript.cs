@@ -43,8 +43,8 @@ public class PlayerHandScript : MonoBehaviour {
 	public Vector3 minusOneParticleOffset;
 	public Vector3 cashParticleOffset;
 	public void Awake(){
-		// This shows whatever combo is stored in PlayerPrefs, because Start has not yet reset it
-		// to zero.
+		// The combo left by the last round is cleared before it is shown.
+		PlayerPrefs.SetInt("comboAmount",0);
 		comboTextMesh.text="Combo\n" + "x" + PlayerPrefs.GetInt("comboAmount");
 		backgroundShade=GameObject.Find("BGSHADE").GetComponent(typeof(SpriteRenderer))as SpriteRenderer;	
 		spriteComponent=gameObject.GetComponent(typeof(SpriteRenderer))as SpriteRenderer;

@@ -39,7 +39,8 @@ public class PlayerHandScript_Multiplayer : MonoBehaviour {
 	public Vector3 minusOneParticleOffset;
 	public Vector3 cashParticleOffset;
 	public void Awake(){
-		// This shows the stored combo before Start resets it to zero.
+		// The combo left by the last round is cleared before it is shown.
+		PlayerPrefs.SetInt("comboAmount",0);
 		comboTextMesh.text="Combo\n" + "x" + PlayerPrefs.GetInt("comboAmount");
 		backgroundShade=GameObject.Find("BGSHADE").GetComponent(typeof(SpriteRenderer))as SpriteRenderer;	
 		spriteComponent=gameObject.GetComponent(typeof(SpriteRenderer))as SpriteRenderer;

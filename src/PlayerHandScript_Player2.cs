@@ -105,6 +105,8 @@ public class PlayerHandScript_Player2 : MonoBehaviour
 		// betAmount must be read before Difficulty runs, because Difficulty depends on it.
 		betAmount = PlayerPrefs.GetInt("betAmount");
 		Difficulty();
+		// The combo left by the last match is cleared before it is shown.
+		PlayerPrefs.SetInt("comboAmount2",0);
 		comboTextMesh.text = "Combo" + "\n" + "x" + PlayerPrefs.GetInt("comboAmount2");
 		backgroundShade = GameObject.Find("BGSHADE2").GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
 		spriteComponent = gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
@@ -113,7 +115,6 @@ public class PlayerHandScript_Player2 : MonoBehaviour
 
 	public void Start ()
 	{
-		// The combo is reset in Start, after Awake has already displayed the stored value.
 		PlayerPrefs.SetInt("comboAmount2",0);
 		mainGameScript = GameObject.Find("MainGame_Multiplayer").GetComponent(typeof(MainGame_Multiplayer)) as MainGame_Multiplayer;
 
