@@ -18,7 +18,7 @@ public class ReadyPopupScript : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () 
 	{
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && collider2D.enabled)
 			Touched();
 	}
 

@@ -16,7 +16,7 @@ public class ReadyPopupScript_2Player : MonoBehaviour {
 	public void Update () 
 	{
 		//if the player touches the screen then
-		if(Input.GetMouseButtonDown(0))
+		if(Input.GetMouseButtonDown(0) && collider2D.enabled)
 			Touched();
 	}
 
