@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -96,14 +95,14 @@ public class MainGame_Multiplayer : MonoBehaviour
 	public virtual void Start()
 	{
 		StartCoroutine(CheckInternet());
-		scoreInGame3DText.text = RuntimeServices.op_Addition("Cash\n", scoreInGame.ToString());
-		totalCashText.text = RuntimeServices.op_Addition("Total Cash\n", PlayerPrefs.GetInt("totalCash").ToString());
-		betAmountText.text = RuntimeServices.op_Addition("Bet Amount\n", betAmount.ToString());
+		scoreInGame3DText.text = "Cash\n" + scoreInGame.ToString();
+		totalCashText.text = "Total Cash\n" + PlayerPrefs.GetInt("totalCash").ToString();
+		betAmountText.text = "Bet Amount\n" + betAmount.ToString();
 		// Counted at round start, not at the end, so a round left early still moves the player
 		// closer to the rate button.
 		PlayerPrefs.SetInt("numberOfTimesPlayed", PlayerPrefs.GetInt("numberOfTimesPlayed") + 1);
-		Debug.Log(RuntimeServices.op_Addition("############ numberOfTimesPlayed = ", PlayerPrefs.GetInt("numberOfTimesPlayed")));
-		totalCashText1.text = RuntimeServices.op_Addition("Total Cash\n", PlayerPrefs.GetInt("totalCash"));
+		Debug.Log("############ numberOfTimesPlayed = " + PlayerPrefs.GetInt("numberOfTimesPlayed"));
+		totalCashText1.text = "Total Cash\n" + PlayerPrefs.GetInt("totalCash");
 	}
 
 	/// <summary>
@@ -254,26 +253,26 @@ public class MainGame_Multiplayer : MonoBehaviour
 		if (player1Score > player2Score)
 		{
 			whoWinsText.text = "You Win\nCongrats".ToString();
-			player1ScoreText.text = RuntimeServices.op_Addition("Your Score\n", player1Score.ToString());
-			player2ScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetInt("Player2No"), " Score\n"), player2Score.ToString());
+			player1ScoreText.text = "Your Score\n" + player1Score.ToString();
+			player2ScoreText.text = PlayerPrefs.GetInt("Player2No") + " Score\n" + player2Score.ToString();
 			cashGainedOrLost.color = Color.yellow;
-			cashGainedOrLost.text = RuntimeServices.op_Addition("Cash Won\n", (2 * betAmount).ToString());
+			cashGainedOrLost.text = "Cash Won\n" + (2 * betAmount).ToString();
 			// Read-modify-write on the saved total; nothing here stops it going below zero after a
 			// loss.
 			PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash") + 2 * betAmount);
-			totalCashText.text = RuntimeServices.op_Addition("Your Total Cash\n", PlayerPrefs.GetInt("totalCash"));
+			totalCashText.text = "Your Total Cash\n" + PlayerPrefs.GetInt("totalCash");
 		}
 		else
 		{
 			if (player1Score < player2Score)
 			{
-				whoWinsText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("player ", PlayerPrefs.GetInt("Player2No")), "\n wins".ToString());
-				player1ScoreText.text = RuntimeServices.op_Addition("Your Score\n", player1Score.ToString());
-				player2ScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetInt("Player2No"), " Score\n"), player2Score.ToString());
+				whoWinsText.text = "player " + PlayerPrefs.GetInt("Player2No") + "\n wins".ToString();
+				player1ScoreText.text = "Your Score\n" + player1Score.ToString();
+				player2ScoreText.text = PlayerPrefs.GetInt("Player2No") + " Score\n" + player2Score.ToString();
 				cashGainedOrLost.color = Color.red;
-				cashGainedOrLost.text = RuntimeServices.op_Addition("Cash Lost\n", betAmount.ToString());
+				cashGainedOrLost.text = "Cash Lost\n" + betAmount.ToString();
 				PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash") - betAmount);
-				totalCashText.text = RuntimeServices.op_Addition("Your Total Cash\n", PlayerPrefs.GetInt("totalCash"));
+				totalCashText.text = "Your Total Cash\n" + PlayerPrefs.GetInt("totalCash");
 			}
 			else
 			{
@@ -281,12 +280,12 @@ public class MainGame_Multiplayer : MonoBehaviour
 				if (player1Score == player2Score)
 				{
 					whoWinsText.text = "Its A Draw".ToString();
-					player1ScoreText.text = RuntimeServices.op_Addition("Your Score\n", player1Score.ToString());
-					player2ScoreText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(PlayerPrefs.GetInt("Player2No"), " Score\n"), player2Score.ToString());
+					player1ScoreText.text = "Your Score\n" + player1Score.ToString();
+					player2ScoreText.text = PlayerPrefs.GetInt("Player2No") + " Score\n" + player2Score.ToString();
 					cashGainedOrLost.color = Color.white;
 					cashGainedOrLost.text = "Cash Gained\nNothing".ToString();
 					PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash"));
-					totalCashText.text = RuntimeServices.op_Addition("Your Total Cash\n", PlayerPrefs.GetInt("totalCash"));
+					totalCashText.text = "Your Total Cash\n" + PlayerPrefs.GetInt("totalCash");
 				}
 			}
 		}
@@ -305,13 +304,13 @@ public class MainGame_Multiplayer : MonoBehaviour
 	public virtual void UpdateScoreInGame()
 	{
 		scoreInGame = playerHandScript.score;
-		scoreInGame3DText.text = RuntimeServices.op_Addition("Cash\n", scoreInGame.ToString());
+		scoreInGame3DText.text = "Cash\n" + scoreInGame.ToString();
 	}
 
 	public virtual void UpdateCoinsInGame()
 	{
 		PlayerPrefs.SetInt("goldCoins", PlayerPrefs.GetInt("goldCoins") + 1);
-		coinsInGame3DText.text = RuntimeServices.op_Addition("Coins\n", PlayerPrefs.GetInt("goldCoins").ToString());
+		coinsInGame3DText.text = "Coins\n" + PlayerPrefs.GetInt("goldCoins").ToString();
 	}
 
 	/// <summary>
@@ -344,7 +343,7 @@ public class MainGame_Multiplayer : MonoBehaviour
 				GameOver();
 			}
 		}
-		timer3DText.text = RuntimeServices.op_Addition("Timer\n", givenTimeInGame.ToString());
+		timer3DText.text = "Timer\n" + givenTimeInGame.ToString();
 		// Each tick schedules the next one only while the round is running; this is the only loop
 		// that drives the timer.
 		if (!gameOver)

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -28,7 +27,7 @@ public class MainMenu : MonoBehaviour
 		}
 		Time.timeScale = 1f;
 		sounds = (Sounds)GameObject.Find("Sounds").GetComponent(typeof(Sounds));
-		totalCashText.text = RuntimeServices.op_Addition("Your Total Cash\n", PlayerPrefs.GetInt("totalCash"));
+		totalCashText.text = "Your Total Cash\n" + PlayerPrefs.GetInt("totalCash");
 	}
 
 	public virtual void Start()
