@@ -1,8 +1,5 @@
 using UnityEngine;
-using Boo.Lang;
 using System;
-using UnityScript;
-using UnityScript.Lang;
 
 
 /// <summary>

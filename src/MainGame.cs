@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using System;
-using UnityScript;
-using UnityScript.Lang;
 
 
 /// <summary>
