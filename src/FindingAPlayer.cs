@@ -44,7 +44,7 @@ public virtual void Awake () {
 // Use this for initialization
 public virtual void Start () {
 	
-	 textMesh.text = ("Finding A Match").ToString();
+	 textMesh.text = "Finding A Match";
 	
 	StartCoroutine(MatchFound());
 	
@@ -72,7 +72,7 @@ findAPlayer.renderer.enabled = false;
 
 timerGO.SetActive(true);
 
- textMesh.text = (string.Empty).ToString();
+ textMesh.text = string.Empty;
 
 
 }

@@ -252,7 +252,7 @@ public class MainGame_Multiplayer : MonoBehaviour
 		Time.timeScale = 1f;
 		if (player1Score > player2Score)
 		{
-			whoWinsText.text = "You Win\nCongrats".ToString();
+			whoWinsText.text = "You Win\nCongrats";
 			player1ScoreText.text = "Your Score\n" + player1Score.ToString();
 			player2ScoreText.text = PlayerPrefs.GetInt("Player2No") + " Score\n" + player2Score.ToString();
 			cashGainedOrLost.color = Color.yellow;
@@ -266,7 +266,7 @@ public class MainGame_Multiplayer : MonoBehaviour
 		{
 			if (player1Score < player2Score)
 			{
-				whoWinsText.text = "player " + PlayerPrefs.GetInt("Player2No") + "\n wins".ToString();
+				whoWinsText.text = "player " + PlayerPrefs.GetInt("Player2No") + "\n wins";
 				player1ScoreText.text = "Your Score\n" + player1Score.ToString();
 				player2ScoreText.text = PlayerPrefs.GetInt("Player2No") + " Score\n" + player2Score.ToString();
 				cashGainedOrLost.color = Color.red;
@@ -279,11 +279,11 @@ public class MainGame_Multiplayer : MonoBehaviour
 				// Always true when reached, because the two cases above cover less and greater.
 				if (player1Score == player2Score)
 				{
-					whoWinsText.text = "Its A Draw".ToString();
+					whoWinsText.text = "Its A Draw";
 					player1ScoreText.text = "Your Score\n" + player1Score.ToString();
 					player2ScoreText.text = PlayerPrefs.GetInt("Player2No") + " Score\n" + player2Score.ToString();
 					cashGainedOrLost.color = Color.white;
-					cashGainedOrLost.text = "Cash Gained\nNothing".ToString();
+					cashGainedOrLost.text = "Cash Gained\nNothing";
 					PlayerPrefs.SetInt("totalCash", PlayerPrefs.GetInt("totalCash"));
 					totalCashText.text = "Your Total Cash\n" + PlayerPrefs.GetInt("totalCash");
 				}

@@ -17,7 +17,7 @@ public class TimerScript : MonoBehaviour {
 			//get the hand scripts from the PlayerHand game objects
 			playerHandScript = GameObject.Find("PlayerHand").GetComponent(typeof(PlayerHandScript_Multiplayer)) as PlayerHandScript_Multiplayer;
 			playerHandScript_Player2 = GameObject.Find("PlayerHand2").GetComponent(typeof(PlayerHandScript_Player2)) as PlayerHandScript_Player2;
-			textMesh.text = "Ready".ToString();
+			textMesh.text = "Ready";
 	}
 
 	public void Start()
@@ -50,6 +50,6 @@ public class TimerScript : MonoBehaviour {
 	public void Go ()
 	{
 		//Sets TimerText blank
-		textMesh.text = string.Empty.ToString();
+		textMesh.text = string.Empty;
 	}
 }
