@@ -34,8 +34,8 @@ debugText.text = "android.util.DisplayMetrics" + "\nDensity: " + density +"\nDen
 
 		// Physical size in inches is pixels over dots per inch, e.g. 1920 px at 480 dpi gives 4
 		// inches.
-		widthInches = (float) widthPixels / xdpi;
-		heightInches = (float)heightPixels / ydpi;
+		widthInches = widthPixels / xdpi;
+		heightInches = heightPixels / ydpi;
 
 debugText.text += "widthInches: " + widthInches + "\nheightInches: " + heightInches;
 
