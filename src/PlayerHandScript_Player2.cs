@@ -239,11 +239,11 @@ public class PlayerHandScript_Player2 : MonoBehaviour
 	}	
 	public void CorrectAnswerText()
 	{ 
-		int x;
-		// Range with ints excludes the top, so x is 0 to 11; 0 and 11 both fall to the default
-		// prompt.
-		x = UnityEngine.Random.Range(0,12);
-		switch (x) 
+		int randomNumber;
+		// Range with ints excludes the top, so randomNumber is 0 to 11; 0 and 11 both fall to the
+		// default prompt.
+		randomNumber = UnityEngine.Random.Range(0,12);
+		switch (randomNumber) 
 		{
 		case 1:
 			textMesh.text = "Then, what is this?";
