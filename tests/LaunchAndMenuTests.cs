@@ -4,7 +4,8 @@ using Billing;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1, 2, 9, 11, 12 and 13, through the host's scenes.</summary>
+/// <summary>The launch, the menu and its scenery, the ads, the connection check and the objects
+/// kept across scenes, through the host's scenes.</summary>
 public class LaunchAndMenuTests : GameTest
 {
 	int Count(string line) { return Regex.Matches(Printed, Regex.Escape(line)).Count; }

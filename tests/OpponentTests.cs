@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 and 7, and job 5 for MainGame_Multiplayer: the bet screen and the round against the opponent.</summary>
+/// <summary>The bet screen and the round against the opponent.</summary>
 public class OpponentTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 and 15: the scripts that no scene places, driven by the engine's frames and contacts.</summary>
+/// <summary>The scripts that no scene places, driven by the engine's frames and contacts.</summary>
 public class PickupAndEffectTests : GameTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using Billing;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: IAPPersistentObject, reached by BroadcastMessage as MainMenu and ScoreSceneScript reach it.</summary>
+/// <summary>IAPPersistentObject, reached by BroadcastMessage as MainMenu and ScoreSceneScript reach it.</summary>
 public class PurchaseTests : GameTest
 {
 	[Fact]

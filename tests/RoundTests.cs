@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3, 4, 5 and CoinScript of job 14: the single round, through the host's scenes.</summary>
+/// <summary>The single round and its coins, through the host's scenes.</summary>
 public class RoundTests : GameTest
 {
 	static PlayerHandScript StartRound()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 8: the score-multiplier shop, loaded as the engine's editor would.</summary>
+/// <summary>The score-multiplier shop, loaded as the engine's editor would.</summary>
 public class ShopTests : GameTest
 {
 	[Fact]
