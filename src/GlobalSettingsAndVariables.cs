@@ -47,9 +47,6 @@ public class GlobalSettingsAndVariables : MonoBehaviour
 	public System.String rateGameLink_samsung = System.String.Empty;
 	public System.String rateGameLink_mobango = System.String.Empty;
 	public System.Int32 numberOfTimesNeededToPlayForRateGameToAppear = 15;
-	public GlobalSettingsAndVariables() : base()
-	{
-	}
 	/// <summary>
 	/// Runs on every launch and overwrites every stored key with the Inspector values. Inspector
 	/// edits take effect on the next run, and nothing saved under these keys survives. An unset

@@ -16,9 +16,6 @@ public class GrassSpannerScript : MonoBehaviour
 	public System.Single moveSpeed = 0.045f;
 	public System.Single minSpeed = 0.1f;
 	public System.Single speedDecrease = 0.01f;
-	public GrassSpannerScript() : base()
-	{
-	}
 	public virtual void Start()
 	{
 		Spawn();

@@ -9,9 +9,6 @@ using System;
 [System.Serializable()]
 public class LogoScene : MonoBehaviour
 {
-	public LogoScene() : base()
-	{
-	}
 	public virtual void Start()
 	{
 		// A missing key reads as 0, so the counter becomes 1 only on the very first launch. It
